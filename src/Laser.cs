@@ -25,20 +25,17 @@ public class Laser : MonoBehaviour {
 		if (MapManager.Instance._StateInGame != StateInGame.Play) {
 			return;
 		}
-		Vector3 position = transform.position;
 		switch (_action) {
 		case Action.Rotate:
 			transform.Rotate (new Vector3 (0, 0, speedRotate * Time.deltaTime));
 			break;
 		case Action.MoveVertical:
-			position.y += speedMove * Time.deltaTime;
-			transform.position = position;
-			speedMove = TurnBack (position.y, limitPointY1.y, limitPointY2.y);
+			transform.position += new Vector3 (0, speedMove * Time.deltaTime, 0);
+			speedMove = TurnBack (transform.position.y, limitPointY1.y, limitPointY2.y);
 			break;
 		case Action.MoveHorizontal:
-			position.x += speedMove * Time.deltaTime;
-			transform.position = position;
-			speedMove = TurnBack (position.x, limitPointX1.x, limitPointX2.x);
+			transform.position += new Vector3 (speedMove * Time.deltaTime, 0, 0);
+			speedMove = TurnBack (transform.position.x, limitPointX1.x, limitPointX2.x);
 			break;
 		}
 	}

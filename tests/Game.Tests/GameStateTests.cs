@@ -88,12 +88,17 @@ public class GameStateTests
             GameScene.TouchNextEnemy();
             Scene.Play(1.5f);
         }
-        Assert.False(MapController.Instance.win);
         Scene.Play(1.5f);
+        LastTouchWins(12);
+    }
+
+    static void LastTouchWins(int nextMap)
+    {
+        Assert.False(MapController.Instance.win);
         GameScene.TouchNextEnemy();
         Engine.RunFrame(0);
         Assert.True(MapController.Instance.win);
-        Assert.Equal(12, MapController.Instance.open_map);
+        Assert.Equal(nextMap, MapController.Instance.open_map);
     }
 
     [Fact]
@@ -110,11 +115,7 @@ public class GameStateTests
 
         for (int i = 0; i < 4; i++) GameScene.TouchNextEnemy();
         Engine.RunFrame(0);
-        Assert.False(MapController.Instance.win);
-        GameScene.TouchNextEnemy();
-        Engine.RunFrame(0);
-        Assert.True(MapController.Instance.win);
-        Assert.Equal(22, MapController.Instance.open_map);
+        LastTouchWins(22);
     }
 
     [Fact]
