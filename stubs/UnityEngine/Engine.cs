@@ -26,7 +26,7 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour behaviour in Scripts().ToList())
             {
-                if (!behaviour.destroyed && !behaviour.gameObject.destroyed && behaviour.gameObject.activeInHierarchy) behaviour.Call("Update");
+                if (!behaviour.gameObject.destroyed && behaviour.gameObject.activeInHierarchy) behaviour.Call("Update");
             }
         }
 

@@ -46,18 +46,12 @@ namespace UnityEngine
             return copy;
         }
 
+        // The game destroys only whole objects.
         public static void Destroy(Object obj)
         {
-            if (obj is GameObject gameObject)
-            {
-                gameObject.transform.SetParent(null, true);
-                gameObject.Remove();
-            }
-            else if (obj is Component component)
-            {
-                component.gameObject.components.Remove(component);
-                component.destroyed = true;
-            }
+            GameObject gameObject = (GameObject)obj;
+            gameObject.transform.SetParent(null, true);
+            gameObject.Remove();
         }
 
         // A destroyed object equals null, as in Unity.
