@@ -68,7 +68,7 @@ public class CreateMap11 : MonoBehaviour {
 				
 				if(timeCreateEnemy >= 1.5f && i< 10)
 				{
-					randX = Random.Range(-2,2);
+					randX = Random.Range(-2,3);
 					GameObject Enemy = Instantiate(Resources.Load("Prefab/Enemies/Enemy_Simple"), new Vector3(randX,3.3f,0), Quaternion.identity) as GameObject;
 					MapManager.Instance.lstEnemies.Add(Enemy);
 					MapManager.Instance.lstEnemies[i].GetComponent<EnemySimple>().direction = Vector3.down;

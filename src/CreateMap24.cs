@@ -52,7 +52,7 @@ public class CreateMap24 : MonoBehaviour {
         }
     }
     void Direction() {
-        int a = Random.Range(-3, 3);
+        int a = Random.Range(-3, 4);
         direction = new Vector2(a, -3.5f);
         direction.Normalize();
     }
@@ -78,7 +78,10 @@ public class CreateMap24 : MonoBehaviour {
     void Penalty(GameObject e1, GameObject e2, int x) {
         if (e1 == null && i == x)
         {
-            e2.transform.position = pos;
+            if (e2 != null)
+            {
+                e2.transform.position = pos;
+            }
             Direction();
             i = i + 1;
         }

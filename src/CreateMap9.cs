@@ -42,7 +42,7 @@ public class CreateMap9 : MonoBehaviour {
                 laser2.GetComponent<Laser>().firstDegrees = 0;
                 laser2.GetComponent<Laser>().laserScaleX = 2.5f - firstdegrees;
                 laser2.GetComponent<Laser>()._action = Action.MoveVertical;
-                laser1.GetComponent<Laser>().intAction = 1;
+                laser2.GetComponent<Laser>().intAction = 1;
                 laser2.GetComponent<Laser>().directionOfLaser = new Vector2(Vector3.down.x, Vector3.down.y);
                 laser2.GetComponent<Laser>().speedMove = -1;
                 lstLaser.Add(laser2);

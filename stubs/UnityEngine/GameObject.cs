@@ -21,7 +21,8 @@ namespace UnityEngine
             if (inScene) Engine.objects.Add(this);
         }
 
-        public Transform transform => (Transform)components[0];
+        // A destroyed object's transform throws, as in Unity.
+        public Transform transform => destroyed ? throw new MissingReferenceException(name) : (Transform)components[0];
 
         public GameObject gameObject => this;
 
@@ -66,9 +67,9 @@ namespace UnityEngine
 
         internal void Remove()
         {
-            destroyed = true;
             Engine.objects.Remove(this);
             foreach (Transform child in transform.children) child.gameObject.Remove();
+            destroyed = true;
         }
     }
 }

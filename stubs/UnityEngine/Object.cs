@@ -68,4 +68,9 @@ namespace UnityEngine
 
         public override int GetHashCode() => base.GetHashCode();
     }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string name) : base($"The object {name} has been destroyed but you are still trying to access it.") { }
+    }
 }

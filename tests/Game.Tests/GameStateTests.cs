@@ -133,4 +133,17 @@ public class GameStateTests
         Scene.Near(2, second.transform.position.y);
         Scene.Near(-0.5f, MapManager.Instance.lstEnemies[2].transform.position.x);
     }
+
+    [Fact]
+    public void Map24MovesTheEnemyAfterAnAlreadyKilledOneToTheTop()
+    {
+        Scene.Open(24);
+        Collider2D character = Scene.Named("Char").Single().GetComponent<Collider2D>();
+        MapManager.Instance.lstEnemies[1].SendMessage("OnTriggerEnter2D", character);
+        MapManager.Instance.lstEnemies[0].SendMessage("OnTriggerEnter2D", character);
+        Engine.RunFrame(0);
+
+        Scene.Near(0, MapManager.Instance.lstEnemies[2].transform.position.x);
+        Scene.Near(2, MapManager.Instance.lstEnemies[2].transform.position.y);
+    }
 }

@@ -90,6 +90,7 @@ public class MovingPartsTests
         Assert.Equal(2, pair.Count);
         Scene.Near(3.5f, pair[0].transform.position.x - pair[1].transform.position.x);
         Assert.InRange(pair[0].transform.position.y, 3.3f, 3.5f);
+        Assert.All(pair, laser => Assert.Equal(1, laser.GetComponent<Laser>().intAction));
 
         Scene.Play(6.5f);
         Assert.True(pair[0] == null && pair[1] == null);
