@@ -28,10 +28,10 @@ public class CreateMap9 : MonoBehaviour {
             if (timeCreateLaser > 2.5f && MapController.Instance.open_map == 9 && MapManager.Instance._StateInGame == StateInGame.Play)
             {
                 x = Random.Range(1f, 2.5f);
-                float firstdegrees = 3f - x;
+                float scaleLaser1 = 3f - x;
                 laser1 = Instantiate(Resources.Load("Prefab/Laser/LaserGreen"), new Vector3(x, 3.5f, 0), Quaternion.identity) as GameObject;
                 laser1.GetComponent<Laser>().firstDegrees = 0;
-                laser1.GetComponent<Laser>().laserScaleX = firstdegrees;
+                laser1.GetComponent<Laser>().laserScaleX = scaleLaser1;
                 laser1.GetComponent<Laser>()._action = Action.MoveVertical;
                 laser1.GetComponent<Laser>().intAction = 1;
                 laser1.GetComponent<Laser>().directionOfLaser = new Vector2(Vector3.down.x, Vector3.down.y);
@@ -40,7 +40,7 @@ public class CreateMap9 : MonoBehaviour {
 
                 laser2 = Instantiate(Resources.Load("Prefab/Laser/LaserGreen"), new Vector3(x - 3.5f, 3.5f, 0), Quaternion.identity) as GameObject;
                 laser2.GetComponent<Laser>().firstDegrees = 0;
-                laser2.GetComponent<Laser>().laserScaleX = 2.5f - firstdegrees;
+                laser2.GetComponent<Laser>().laserScaleX = 2.5f - scaleLaser1;
                 laser2.GetComponent<Laser>()._action = Action.MoveVertical;
                 laser2.GetComponent<Laser>().intAction = 1;
                 laser2.GetComponent<Laser>().directionOfLaser = new Vector2(Vector3.down.x, Vector3.down.y);
