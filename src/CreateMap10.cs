@@ -35,14 +35,14 @@ public class CreateMap10 : MonoBehaviour {
 		GameObject tmp = Instantiate(Resources.Load("Prefab/Character/Char"), new Vector3(0, -2.5f, 0), Quaternion.identity) as GameObject;
 		GameObject tmp2 = Instantiate(Resources.Load("Prefab/Character/Center"), new Vector3(0, -2.5f, 0), Quaternion.identity) as GameObject;
 		
-		MapManager.Instance.time_in_map = 30f;
+		MapManager.Instance.time_in_map = DefineInfoInMap.TIME_ALIVE_MAP10;
 		MapManager.Instance.ReadDataAndCreateMap(textAsetMapConfig10);
 	}
 
 	private void CreateMapByCode()
 	{
 		MapManager.Instance.CreateMap();
-		MapManager.Instance.time_in_map = 30f;
+		MapManager.Instance.time_in_map = DefineInfoInMap.TIME_ALIVE_MAP10;
 		GameObject tmp = Instantiate(Resources.Load("Prefab/Character/Char"), new Vector3(0, -2.5f, 0), Quaternion.identity) as GameObject;
 		GameObject tmp2 = Instantiate(Resources.Load("Prefab/Character/Center"), new Vector3(0, -2.5f, 0), Quaternion.identity) as GameObject;
 		

@@ -17,7 +17,7 @@ public class CreateMap2 : MonoBehaviour {
 					textAssetMapConfig2 = Resources.Load (fileName) as TextAsset;
 					GameObject cha = Instantiate (Resources.Load ("Prefab/Character/Char"), new Vector3 (0, 0, 0), Quaternion.identity) as GameObject;
 					GameObject cenChar = Instantiate (Resources.Load ("Prefab/Character/Center"), new Vector3 (0, 0, 0), Quaternion.identity) as GameObject;
-				MapManager.Instance.time_in_map = 15;
+				MapManager.Instance.time_in_map = DefineInfoInMap.TIME_ALIVE_MAP2;
 		
 					MapManager.Instance.ReadDataAndCreateMap (textAssetMapConfig2);
 

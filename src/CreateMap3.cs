@@ -14,7 +14,7 @@ public class CreateMap3 : MonoBehaviour
             textAsetMapConfig3 = Resources.Load(fileName) as TextAsset;
             GameObject player = Instantiate(Resources.Load("Prefab/Character/Char"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
             GameObject center = Instantiate(Resources.Load("Prefab/Character/Center"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-            MapManager.Instance.time_in_map = 15;
+            MapManager.Instance.time_in_map = DefineInfoInMap.TIME_ALIVE_MAP3;
             MapManager.Instance.ReadDataAndCreateMap(textAsetMapConfig3);
         }
     }

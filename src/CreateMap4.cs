@@ -36,7 +36,7 @@ public class CreateMap4 : MonoBehaviour
         textAsetMapConfig4 = Resources.Load(fileName) as TextAsset;
         GameObject player = Instantiate(Resources.Load("Prefab/Character/Char"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         GameObject center = Instantiate(Resources.Load("Prefab/Character/Center"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-        MapManager.Instance.time_in_map = 15;
+        MapManager.Instance.time_in_map = DefineInfoInMap.TIME_ALIVE_MAP4;
         MapManager.Instance.ReadDataAndCreateMap(textAsetMapConfig4);
         foreach (GameObject go in MapManager.Instance.lstEnemies)
         {
@@ -46,7 +46,7 @@ public class CreateMap4 : MonoBehaviour
     private void CreateMapByCode()
     {
         MapManager.Instance.CreateMap();
-        MapManager.Instance.time_in_map = 15;
+        MapManager.Instance.time_in_map = DefineInfoInMap.TIME_ALIVE_MAP4;
         GameObject player = Instantiate(Resources.Load("Prefab/Character/Char"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         GameObject center = Instantiate(Resources.Load("Prefab/Character/Center"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         GameObject go1 = Instantiate(Resources.Load("Prefab/Enemies/Enemy_Fly_Circle"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;

@@ -34,13 +34,13 @@ public class CreateMap5 : MonoBehaviour
         textAsetMapConfig5 = Resources.Load(fileName) as TextAsset;
         GameObject player = Instantiate(Resources.Load("Prefab/Character/Char"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         GameObject center = Instantiate(Resources.Load("Prefab/Character/Center"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-        MapManager.Instance.time_in_map = 20;
+        MapManager.Instance.time_in_map = DefineInfoInMap.TIME_ALIVE_MAP5;
         MapManager.Instance.ReadDataAndCreateMap(textAsetMapConfig5);
     }
     void CreateMapByCode()
     {
         MapManager.Instance.CreateMap();
-        MapManager.Instance.time_in_map = 20;
+        MapManager.Instance.time_in_map = DefineInfoInMap.TIME_ALIVE_MAP5;
         GameObject player = Instantiate(Resources.Load("Prefab/Character/Char"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         GameObject center = Instantiate(Resources.Load("Prefab/Character/Center"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         GameObject laser1 = Instantiate(Resources.Load("Prefab/Laser/LaserGreen"), new Vector3(0, 2.2f, 0), Quaternion.identity) as GameObject;

@@ -34,13 +34,13 @@ public class CreateMap6 : MonoBehaviour
         textAsetMapConfig6 = Resources.Load(fileName) as TextAsset;
         GameObject player = Instantiate(Resources.Load("Prefab/Character/Char"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         GameObject center = Instantiate(Resources.Load("Prefab/Character/Center"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
-        MapManager.Instance.time_in_map = 30;
+        MapManager.Instance.time_in_map = DefineInfoInMap.TIME_ALIVE_MAP6;
         MapManager.Instance.ReadDataAndCreateMap(textAsetMapConfig6);
     }
     void CreateMapByCode()
     {
         MapManager.Instance.CreateMap();
-        MapManager.Instance.time_in_map = 30;
+        MapManager.Instance.time_in_map = DefineInfoInMap.TIME_ALIVE_MAP6;
         GameObject player = Instantiate(Resources.Load("Prefab/Character/Char"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         GameObject center = Instantiate(Resources.Load("Prefab/Character/Center"), new Vector3(0, 0, 0), Quaternion.identity) as GameObject;
         GameObject laser1 = Instantiate(Resources.Load("Prefab/Laser/LaserGreen"), new Vector3(0, 2.2f, 0), Quaternion.identity) as GameObject;
