@@ -32,7 +32,7 @@ namespace UnityEngine
 
         public static void Clear()
         {
-            foreach (GameObject gameObject in objects.ToList()) if (!gameObject.destroyed) Object.Destroy(gameObject);
+            foreach (GameObject gameObject in objects.ToList()) Object.Destroy(gameObject);
         }
 
         static IEnumerable<MonoBehaviour> Scripts() =>

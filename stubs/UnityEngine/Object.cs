@@ -46,10 +46,11 @@ namespace UnityEngine
             return copy;
         }
 
-        // The game destroys only whole objects.
+        // The game destroys only whole objects; one already destroyed is left alone, as in Unity.
         public static void Destroy(Object obj)
         {
             GameObject gameObject = (GameObject)obj;
+            if (gameObject.destroyed) return;
             gameObject.transform.SetParent(null, true);
             gameObject.Remove();
         }
